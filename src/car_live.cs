@@ -194,8 +194,6 @@ public class car_live : MonoBehaviour {
 				hp9_0.SetActive(true);
 				hp10_0.SetActive(true);
 			}
-			// There is no band for 91 and above; hp10_0 keeps whatever state the last matched band
-			// left it in.
 			if (health <= 90 & health >= 81)
 			{
 				hp1_0.SetActive(false);
@@ -208,6 +206,19 @@ public class car_live : MonoBehaviour {
 				hp8_0.SetActive(false);
 				hp9_0.SetActive(false);
 				hp10_0.SetActive(true);
+			}
+			if (health <= 100 & health >= 91)
+			{
+				hp1_0.SetActive(false);
+				hp2_0.SetActive(false);
+				hp3_0.SetActive(false);
+				hp4_0.SetActive(false);
+				hp5_0.SetActive(false);
+				hp6_0.SetActive(false);
+				hp7_0.SetActive(false);
+				hp8_0.SetActive(false);
+				hp9_0.SetActive(false);
+				hp10_0.SetActive(false);
 			}
 
 

@@ -95,6 +95,11 @@ public class menugarage : MonoBehaviour {
 			ColorLvl = 0f;
 		}
 
+		//load color
+		if (PlayerPrefs.HasKey ("ColorR")) {
+			car01mat.color = new Color (PlayerPrefs.GetFloat ("ColorR"), PlayerPrefs.GetFloat ("ColorG"), PlayerPrefs.GetFloat ("ColorB"));
+		}
+
 		//Set default UI
 		garage = true;
 		// The field initialiser sets this true; starting with false here means the scene opens in
@@ -838,6 +843,9 @@ public class menugarage : MonoBehaviour {
 			// Changes the material asset itself, so every renderer that uses car01mat changes
 			// colour.
 			car01mat.color = RandomColour ();
+			PlayerPrefs.SetFloat ("ColorR", car01mat.color.r);
+			PlayerPrefs.SetFloat ("ColorG", car01mat.color.g);
+			PlayerPrefs.SetFloat ("ColorB", car01mat.color.b);
 			coins -= 1f;
 			PlayerPrefs.SetFloat ("coins", coins);
 			action_buy_upgrade = false;

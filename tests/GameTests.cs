@@ -61,6 +61,10 @@ public class GameTests : SceneTest
 		car_live.health = 0f;
 		Frames(1);
 		Assert.Equal(10, Lit().FindAll(name => name.EndsWith("_0")).Count);
+
+		car_live.health = 100f;
+		Frames(1);
+		Assert.Empty(Lit().FindAll(name => name.EndsWith("_0")));
 	}
 
 	[Fact]
