@@ -7,7 +7,6 @@ public class loadlevel : MonoBehaviour
 	/// Loads the scene at build index 1 asynchronously; the coroutine ends once loading is done.
 	/// </summary>
 	IEnumerator Start (){
-		AsyncOperation async = Application.LoadLevelAsync(1);
-		yield return async;
+		yield return Application.LoadLevelAsync(1);
 	}
 }

@@ -39,8 +39,7 @@ public class menugarage : MonoBehaviour {
 		float red = Random.value;
 		float green = Random.value;
 		float blue = Random.value;
-		Color randomColor = new Color(red, green, blue);
-		return randomColor;
+		return new Color(red, green, blue);
 	}
 
 	/// <summary>
