@@ -115,7 +115,7 @@ public class menugarage : MonoBehaviour {
 
 
 		//blackout
-		Instantiate (blackout, new Vector3 (0f, 0f, 0f), Quaternion.identity);
+		Instantiate (blackout, Vector3.zero, Quaternion.identity);
 
 		//add coins
 		panel_addcoins.SetActive (false);
@@ -434,7 +434,7 @@ public class menugarage : MonoBehaviour {
 		}
 		else
 		{
-			Instantiate (blackout, new Vector3 (0f, 0f, 0f), Quaternion.identity);
+			Instantiate (blackout, Vector3.zero, Quaternion.identity);
 			garage = true;
 			buttongarage = false;
 		}
@@ -449,7 +449,7 @@ public class menugarage : MonoBehaviour {
 		{
 			gameObject.GetComponent<AudioSource>().clip = click;
 			gameObject.GetComponent<AudioSource>().Play();
-			Instantiate (blackout, new Vector3 (0f, 0f, 0f), Quaternion.identity);
+			Instantiate (blackout, Vector3.zero, Quaternion.identity);
 
 			camera.transform.localPosition = new Vector3(0f, 20f, 0f);
 

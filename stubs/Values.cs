@@ -17,6 +17,8 @@ namespace UnityEngine
 			this.z = z;
 		}
 
+		public static Vector3 zero { get { return new Vector3(); } }
+
 		public override string ToString()
 		{
 			return string.Format(CultureInfo.InvariantCulture, "({0:0.##}, {1:0.##}, {2:0.##})", x, y, z);
