@@ -544,7 +544,7 @@ public class menugarage : MonoBehaviour {
 				car01.GetComponent<RCCCarControllerV2> ().engineTorque = EngineTorqueLvl_1;
 				coins -= 1f;
 				// Moves the garage car model to this fixed spot after every purchase.
-				car01garage.transform.localPosition = new Vector3 (64.64f, -23.72f, (-27.1f));
+				car01garage.transform.localPosition = new Vector3 (64.64f, -23.72f, -27.1f);
 				// Level and coins are written together so a restart sees a consistent pair.
 				PlayerPrefs.SetFloat("EngineLVL", EngineLvl);
 				PlayerPrefs.SetFloat("coins", coins);
@@ -579,7 +579,7 @@ public class menugarage : MonoBehaviour {
 				EngineLvl = 2f;
 				car01.GetComponent<RCCCarControllerV2> ().engineTorque = EngineTorqueLvl_2;
 				coins -= 2f;
-				car01garage.transform.localPosition = new Vector3 (64.64f, -23.72f, (-27.1f));
+				car01garage.transform.localPosition = new Vector3 (64.64f, -23.72f, -27.1f);
 				PlayerPrefs.SetFloat("EngineLVL", EngineLvl);
 				PlayerPrefs.SetFloat("coins", coins);
 
@@ -609,7 +609,7 @@ public class menugarage : MonoBehaviour {
 				EngineLvl = 3f;
 				car01.GetComponent<RCCCarControllerV2> ().engineTorque = EngineTorqueLvl_3;
 				coins -= 3f;
-				car01garage.transform.localPosition = new Vector3 (64.64f, -23.72f, (-27.1f));
+				car01garage.transform.localPosition = new Vector3 (64.64f, -23.72f, -27.1f);
 				PlayerPrefs.SetFloat("EngineLVL", EngineLvl);
 				PlayerPrefs.SetFloat("coins", coins);
 				rotator_reclam.reclam_on_easy = true; 
@@ -655,7 +655,7 @@ public class menugarage : MonoBehaviour {
 				TransLvl = 1f;
 				car01.GetComponent<RCCCarControllerV2> ().maxspeed = MaxSpeedLvl_1;
 				coins -= 1f;
-				car01garage.transform.localPosition = new Vector3 (64.64f, -23.72f, (-27.1f));
+				car01garage.transform.localPosition = new Vector3 (64.64f, -23.72f, -27.1f);
 				PlayerPrefs.SetFloat("TransLVL", TransLvl);
 				PlayerPrefs.SetFloat("coins", coins);
 				rotator_reclam.reclam_on_easy = true; 
@@ -682,7 +682,7 @@ public class menugarage : MonoBehaviour {
 				TransLvl = 2f;
 				car01.GetComponent<RCCCarControllerV2> ().maxspeed = MaxSpeedLvl_2;
 				coins -= 2f;
-				car01garage.transform.localPosition = new Vector3 (64.64f, -23.72f, (-27.1f));
+				car01garage.transform.localPosition = new Vector3 (64.64f, -23.72f, -27.1f);
 				PlayerPrefs.SetFloat("TransLVL", TransLvl);
 				PlayerPrefs.SetFloat("coins", coins);
 				rotator_reclam.reclam_on_easy = true; 
@@ -709,7 +709,7 @@ public class menugarage : MonoBehaviour {
 				TransLvl = 3f;
 				car01.GetComponent<RCCCarControllerV2> ().maxspeed = MaxSpeedLvl_3;
 				coins -= 3f;
-				car01garage.transform.localPosition = new Vector3 (64.64f, -23.72f, (-27.1f));
+				car01garage.transform.localPosition = new Vector3 (64.64f, -23.72f, -27.1f);
 				PlayerPrefs.SetFloat("TransLVL", TransLvl);
 				PlayerPrefs.SetFloat("coins", coins);
 				rotator_reclam.reclam_on_easy = true; 
@@ -765,7 +765,7 @@ public class menugarage : MonoBehaviour {
 				wheels1garage.SetActive (true);
 				wheels2garage.SetActive (false);
 				coins -= 1f;
-				car01garage.transform.localPosition = new Vector3 (64.64f, -23.72f, (-27.1f));
+				car01garage.transform.localPosition = new Vector3 (64.64f, -23.72f, -27.1f);
 				PlayerPrefs.SetFloat("WheelLVL", WheelLvl);
 				PlayerPrefs.SetFloat("coins", coins);
 				rotator_reclam.reclam_on_easy = true; 
@@ -801,7 +801,7 @@ public class menugarage : MonoBehaviour {
 				wheels1garage.SetActive (false);
 				wheels2garage.SetActive (true);
 				coins -= 2f;
-				car01garage.transform.localPosition = new Vector3 (64.64f, -23.72f, (-27.1f));
+				car01garage.transform.localPosition = new Vector3 (64.64f, -23.72f, -27.1f);
 				PlayerPrefs.SetFloat("WheelLVL", WheelLvl);
 				PlayerPrefs.SetFloat("coins", coins);
 				rotator_reclam.reclam_on_easy = true; 
